@@ -707,6 +707,9 @@ namespace KGnTerceBD
                 g_valueA = valueA;
                 g_valueB = valueB;
                 KactusDiscovery.ServiceWrapper<KGnTerceBD.ServiceReference.IKGnTerceWCF> factory = new ServiceWrapper<KGnTerceBD.ServiceReference.IKGnTerceWCF>(valueA, valueB);
+                // The previous channel is aborted to release its connection: after a dropped
+                // connection Close could wait and throw.
+                if (com != null) ((System.ServiceModel.IClientChannel)com).Abort();
                 // The channel is taken from the wrapper created here, and only the channel is
                 // kept.
                 this.com = factory.Channel;

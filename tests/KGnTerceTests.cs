@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
 using KGnTerceBD;
@@ -153,8 +154,11 @@ public class KGnTerceTests : IDisposable
     public void Reconexion()
     {
         Login();
+        var anterior = (ICommunicationObject)typeof(KGnTerce).GetField("com", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(kg);
         Reabrir();
         Assert.Equal(1, kg.EjecutarSQL(new object[] { 1 }, out salida, out error));
+        // The reconnect releases the dropped channel that it replaces.
+        Assert.Equal(CommunicationState.Closed, anterior.State);
         Reabrir();
         int recs;
         object parametros = 5, ownerData = null;
