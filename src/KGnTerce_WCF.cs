@@ -677,7 +677,7 @@ namespace KGnTerceBD
         }
 #endregion
 
-#region Connectanidad
+#region Conectividad
         /// <summary>
         /// This rebuilds the channel from the stored Set_Appserver values and repeats the stored
         /// login. A fresh channel carries no login from the old one, so the login has to be sent
