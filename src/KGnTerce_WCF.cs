@@ -498,8 +498,7 @@ namespace KGnTerceBD
             {
                 object[] Data;
                 Data = (object[])pDataIN;
-                int retval = com.GenerarRMT(Data); 
-                return retval;
+                return com.GenerarRMT(Data);
 
             }
             catch (System.ServiceModel.FaultException ex)
